@@ -1,0 +1,20 @@
+using UnityEngine;
+[System.Serializable]
+public class Bullet_Invisible : MonoBehaviour {
+	public float initialVelocity;
+	public Bullet_Invisible() {}
+	public virtual void Update() {
+		{
+			// Height is forced to 1 every frame.
+			int y = 1;
+			Vector3 position = transform.position;
+			position.y = y;
+			transform.position = position;
+		}
+		// Moves initialVelocity units per frame, so speed follows frame rate.
+		float z = transform.position.z + initialVelocity;
+		Vector3 movedPosition = transform.position;
+		movedPosition.z = z;
+		transform.position = movedPosition;
+	}
+}
