@@ -23,8 +23,8 @@ public class EnemyStatus : MonoBehaviour {
 		if ((other.gameObject).tag == "Bullet") {
 			audio.PlayOneShot(damagedSE);
 			enemyHP--;
-			// Matched by name, so an invisible bullet deals 5 damage in total.
-			if ((other.gameObject).name == "bullet_Invisible") enemyHP -= 4;
+			// Matched by the clone's name, so an invisible bullet deals 5 damage in total.
+			if ((other.gameObject).name == "bullet_Invisible(Clone)") enemyHP -= 4;
 			Destroy(other.gameObject);
 		}
 	}

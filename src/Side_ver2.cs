@@ -9,7 +9,7 @@ public class Side_ver2 : MonoBehaviour {
 	}
 	public virtual void Update() {
 	}
-	public virtual void OntriggerEnter(Collider other) {
+	public virtual void OnTriggerEnter(Collider other) {
 		GameObject gameobj = GameObject.FindWithTag("GameController");
 		if ((other.gameObject).tag == "Ball") {
 			(other.gameObject).SendMessage("GoodsGet", blockScore_1);
