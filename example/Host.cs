@@ -27,6 +27,7 @@ public static class Host {
 				Input.SetButton(words[1], true);
 				Engine.Frame();
 				Input.SetButton(words[1], false);
+				Engine.Frame();
 				break;
 			case "hold": Input.SetButton(words[1], true); break;
 			case "release": Input.SetButton(words[1], false); break;

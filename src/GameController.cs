@@ -42,7 +42,7 @@ public class GameController : MonoBehaviour {
 		}
 		
 		//スコア計算
-		timeScore = (int)Mathf.Round( (maxTimeScore -elptime)*100 ) ; 
+		if(gamescene != 3) timeScore = (int)Mathf.Round( (maxTimeScore -elptime)*100 ) ; 
 		
 		
 		//ステージセレクトに進む

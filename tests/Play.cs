@@ -50,3 +50,12 @@ static class Play {
 		Input.SetButton("Jump", false);
 	}
 }
+
+static class Moves {
+	/// <summary>Sets an object where a rule is to be tried, with the velocity its body should have.</summary>
+	public static GameObject Put(this GameObject go, float x, float z, float vx = 0, float vz = 0) {
+		go.transform.position = new Vector3(x, 1, z);
+		if (go.rigidbody != null) go.rigidbody.velocity = new Vector3(vx, 0, vz);
+		return go;
+	}
+}
