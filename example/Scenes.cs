@@ -50,10 +50,10 @@ public static class Scenes {
 			Gun("Gun_Barrier", new BulletGenerator_Barrier { bulletPrefab = Bullet("bullet_Barrier", new Bullet_Barrier { initialVelocity = 0.2f, barrierPrefab = barrier }) }),
 			Gun("Gun_Invisible", new BulletGenerator_Invisible { bulletPrefab = Bullet("bullet_Invisible", new Bullet_Invisible { initialVelocity = 0.5f }) }) } }, new BulletObserver()));
 
-		var fall = Make("Block_fall", "Block_fall", 0, 0, 0, new BlockFall(), Box(3, 1, 1, true));
+		var fall = Make("Block_fall", "Block_fall", 0, 0, 0, new BlockFall { damage = 2 }, Box(3, 1, 1, true));
 		var blocks = new[] { Block("Block_1", new Block_1(), () => new Side()), Block("Block_2", new Block_2 { fallblock = fall }, () => new Side_ver2()), Block("Block_3", new Block_3(), () => new Side_ver3()) };
 		var enemBullet = Make("EnemBullet", "EnemBullet", 0, 0, 0, new EnemBullet { velocity = new Vector3(0, 0, -8), destructTime = 5 }, new Rigidbody { useGravity = false }, Box(0.5f, 1, 0.5f, true));
-		var enemy = Make("Enemy", "Enemy", 0, 0, 0, new EnemyBehavior { startVelocity = 3, shootInterval = 3, changeVectInterval = 4, enemBullet = enemBullet, bulletOffset = 1.5f, notCollisionTime = 0.5f, enemySpin = new Vector3(0, 2, 0), damage = 4 },
+		var enemy = Make("Enemy", "Enemy", 0, 0, 0, new EnemyBehavior { startVelocity = 3, shootInterval = 3, changeVectInterval = 4, enemBullet = enemBullet, bulletOffset = 1.5f, notCollisionTime = 0.5f, enemySpin = new Vector3(0, 2, 0), damage = 2 },
 			new EnemyStatus { enemyHP = 3, scorePoint = 500 }, new EnemyEndDestroy(), new Rigidbody { useGravity = false }, Box(2, 1, 2, false), new AudioSource());
 
 		if (stage == 9) {
@@ -117,15 +117,16 @@ public static class Scenes {
 		return parent;
 	}
 
-	/// <summary>An object with its components; empty clip, texture and style fields get blank placeholders named after the field.</summary>
+	/// <summary>An object with its components; empty clip, texture and style fields get blank placeholders named after the script and field.</summary>
 	static GameObject Make(string name, string tag, float x, float y, float z, params Component[] components) {
 		var made = new GameObject(name) { tag = tag };
 		made.transform.position = new Vector3(x, y, z);
 		foreach (var component in components) {
 			made.AddComponent(component);
 			foreach (var field in component.GetType().GetFields()) if (field.GetValue(component) == null) {
-				if (field.FieldType == typeof(AudioClip)) field.SetValue(component, new AudioClip(field.Name));
-				else if (field.FieldType == typeof(Texture)) field.SetValue(component, new Texture(field.Name));
+				var placeholder = component.GetType().Name + "." + field.Name;
+				if (field.FieldType == typeof(AudioClip)) field.SetValue(component, new AudioClip(placeholder));
+				else if (field.FieldType == typeof(Texture)) field.SetValue(component, new Texture(placeholder));
 				else if (field.FieldType == typeof(GUIStyle)) field.SetValue(component, new GUIStyle());
 			}
 		}

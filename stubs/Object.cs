@@ -29,7 +29,7 @@ namespace UnityEngine {
 		public Transform transform { get { return owner.transform; } }
 		public Rigidbody rigidbody { get { return owner.rigidbody; } }
 		public AudioSource audio { get { return owner.audio; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
+		public string tag { get { return owner.tag; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 
 		public Component GetComponent(Type type) {

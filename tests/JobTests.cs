@@ -7,12 +7,12 @@ public class JobTests {
 	[Fact]
 	public void J1_TitleDrawsThenStartLoadsSelectAndKeepsOneGameMaster() {
 		Play.Boot("wait 1");
-		Assert.Contains(Engine.drawn, d => d.EndsWith(": titleTexture"));
-		Assert.Contains(Engine.drawn, d => d.StartsWith("texture") && d.EndsWith(": texture"));
+		Assert.Contains(Engine.drawn, d => d.EndsWith(": TitleScene.titleTexture"));
+		Assert.Contains(Engine.drawn, d => d.EndsWith(": StartButton.texture"));
 		var master = GameObject.Find("GameMaster");
 		Play.Do("press Start", "wait 30");
 		Assert.Equal("Title", Engine.sceneName);
-		Assert.Contains("startSE", Engine.sounds);
+		Assert.Contains("StartButton.startSE", Engine.sounds);
 		Play.Do("wait 40");
 		Assert.Equal("SceneSelect", Engine.sceneName);
 		Play.Do("press Cancel", "wait 40", "wait 1");

@@ -140,7 +140,8 @@ public class RuleTests {
 		((GameObject)Object.Instantiate(((EnemyBehavior)second.GetComponent(typeof(EnemyBehavior))).enemBullet, paddle.position + new Vector3(0, 0, 1), Quaternion.identity)).SendMessage("SetDamage", 4f);
 		Play.Do("wait 5", "axis Horizontal 1", "wait 10");
 		Assert.Equal(0, paddle.position.x, 0.01f);
-		Play.Follow(6000, () => Play.Label("C l e a r !") != null);
+		Play.Follow(20000, () => Play.Label("C l e a r !") != null);
+		Assert.NotNull(Play.Label("C l e a r !"));
 		Play.Do("wait 1");
 		Assert.Equal(0, Play.Count("Enemy(Clone)"));
 	}
