@@ -80,7 +80,8 @@ namespace UnityEngine {
 			var roots = placed;
 			placed = null;
 			foreach (var root in roots) Awake(root);
-			if (!first) foreach (var behaviour in Behaviours(world)) Call(behaviour, "OnLevelWasLoaded", scenes.Keys.ToList().IndexOf(name));
+			int level = scenes.Keys.ToList().IndexOf(name);
+			if (!first) foreach (var behaviour in Behaviours(world)) Call(behaviour, "OnLevelWasLoaded", level);
 			Flush();
 			if (sceneLoaded != null) sceneLoaded(name);
 		}
@@ -167,11 +168,11 @@ namespace UnityEngine {
 				// A destroyed object takes part in no new contacts, though it stays until the frame ends.
 				if (touching.Contains((a, b)) || a.gameObject.destroyed || b.gameObject.destroyed) continue;
 				if (a.isTrigger || b.isTrigger) {
-					Notify(a.gameObject, "OnTriggerEnter", b);
-					Notify(b.gameObject, "OnTriggerEnter", a);
+					Send(a.gameObject, "OnTriggerEnter", b, false, SendMessageOptions.DontRequireReceiver);
+					Send(b.gameObject, "OnTriggerEnter", a, false, SendMessageOptions.DontRequireReceiver);
 				} else {
-					Notify(a.gameObject, "OnCollisionEnter", new Collision(b));
-					Notify(b.gameObject, "OnCollisionEnter", new Collision(a));
+					Send(a.gameObject, "OnCollisionEnter", new Collision(b), false, SendMessageOptions.DontRequireReceiver);
+					Send(b.gameObject, "OnCollisionEnter", new Collision(a), false, SendMessageOptions.DontRequireReceiver);
 				}
 			}
 			touching = now;
@@ -179,10 +180,6 @@ namespace UnityEngine {
 
 		static bool Moves(Collider collider) {
 			return collider is CharacterController || collider.gameObject.rigidbody != null;
-		}
-
-		static void Notify(GameObject go, string methodName, object value) {
-			foreach (var behaviour in go.components.OfType<MonoBehaviour>().ToList()) Call(behaviour, methodName, value);
 		}
 
 		internal static void Send(GameObject go, string methodName, object value, bool down, SendMessageOptions options) {

@@ -56,18 +56,19 @@ public class JobTests {
 		Play.Do("press Jump");
 		Play.Follow(600, () => Play.Label("ITEMS: 1") != null);
 		Assert.Equal("SCORE: 0", Play.Label("SCORE"));
-		var goods = Play.Label("GOODS");
+		var goods = Play.Number("GOODS");
 		Play.Follow(600, () => Play.Label("ITEMS: 0") != null);
-		Assert.Equal("SCORE: " + goods.Substring(7), Play.Label("SCORE"));
+		Assert.Equal(goods, Play.Number("SCORE"));
 		Assert.Equal("BARR: 8", Play.Label("BARR"));
 	}
 
 	[Fact]
-	public void J5_TheLastBlockClearsTheStageAndEnterBanksTheScore() {
+	public void J5_TheLastBlockClearsTheStageWithItsTimeBonusAndEnterBanksTheScore() {
 		Play.ToStage(2);
 		Play.Do("press Jump");
 		Play.Follow(5000, () => Play.Label("C l e a r !") != null);
-		var score = int.Parse(Play.Label("SCORE").Substring(7));
+		var score = Play.Number("SCORE");
+		Assert.Equal(500 + Play.Number("TimeScore"), score);
 		Assert.True(Play.Get<StageCleared>("GameMaster").stageClear[1]);
 		Play.Do("press Enter", "wait 1");
 		Assert.Equal("SceneSelect", Engine.sceneName);

@@ -29,6 +29,12 @@ static class Play {
 		return Engine.drawn.Where(d => d.StartsWith("label")).Select(d => d.Substring(d.IndexOf("): ") + 3)).FirstOrDefault(t => t.StartsWith(prefix));
 	}
 
+	/// <summary>The number at the end of that label, with its sign.</summary>
+	public static int Number(string prefix) {
+		var label = Label(prefix);
+		return int.Parse(label.Substring(label.LastIndexOf(' ') + 1).TrimStart('-')) * (label.Contains(": -") ? -1 : 1);
+	}
+
 	public static T Get<T>(string name) where T : Component {
 		var go = GameObject.Find(name);
 		return go == null ? null : (T)go.GetComponent(typeof(T));

@@ -4,11 +4,6 @@ using UnityEngine;
 using Xunit;
 
 public class RuleTests {
-	static int Number(string prefix) {
-		var label = Play.Label(prefix);
-		return int.Parse(label.Substring(label.LastIndexOf(' ') + 1).TrimStart('-')) * (label.Contains(": -") ? -1 : 1);
-	}
-
 	[Fact]
 	public void BlockGeneratorPlacesItsGridAndBulletsBreakBlocksForAPenalty() {
 		Play.ToStage(1);
@@ -60,19 +55,11 @@ public class RuleTests {
 		Play.Do("press Jump", "wait 30", "press Cancel", "press Jump", "wait 30", "press Cancel", "wait 1");
 		Assert.Equal("G a m e  O v e r", Play.Label("G a m e"));
 		var seconds = float.Parse(Play.Label("Time").Split(' ')[1], System.Globalization.CultureInfo.InvariantCulture);
-		Assert.Equal(-(int)System.Math.Round(seconds * 10), Number("SCORE"));
-		Assert.Equal(Number("TimePenalty"), Number("SCORE"));
+		Assert.Equal(-(int)System.Math.Round(seconds * 10), Play.Number("SCORE"));
+		Assert.Equal(Play.Number("TimePenalty"), Play.Number("SCORE"));
 		Play.Do("press Cancel", "wait 1");
 		Assert.Equal("Stage2", Engine.sceneName);
 		Assert.Equal("LIFE: 3", Play.Label("LIFE"));
-	}
-
-	[Fact]
-	public void TheClearAddsTheTimeBonusToTheGoods() {
-		Play.ToStage(2);
-		Play.Do("press Jump");
-		Play.Follow(5000, () => Play.Label("C l e a r !") != null);
-		Assert.Equal(500 + Number("TimeScore"), Number("SCORE"));
 	}
 
 	[Fact]
@@ -127,12 +114,12 @@ public class RuleTests {
 		Assert.Equal("SCORE: 500", Play.Label("SCORE"));
 		Play.Do("wait 300");
 		var second = GameObject.Find("Enemy(Clone)").Put(14.5f, 14, 3);
-		int goods = Number("GOODS");
+		int goods = Play.Number("GOODS");
 		ball.Put(-10, 12, 10, 10);
 		GameObject.Find("EnemBullet(Clone)").Put(-10, 13.5f, 0, -8);
 		Play.Do("wait 3");
 		Assert.True(second.rigidbody.velocity.x < 0);
-		Assert.Equal(goods + 10, Number("GOODS"));
+		Assert.Equal(goods + 10, Play.Number("GOODS"));
 		ball.Put(second.transform.position.x, 12, 10, 10);
 		Play.Do("wait 3");
 		Assert.Equal(-11, ball.rigidbody.velocity.z, 0.01f);
