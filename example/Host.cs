@@ -33,12 +33,15 @@ public static class Host {
 			case "release": Input.SetButton(words[1], false); break;
 			case "axis": Input.SetAxis(words[1], float.Parse(words[2], CultureInfo.InvariantCulture)); break;
 			case "wait": for (int i = int.Parse(words[1]); i > 0; i--) Engine.Frame(); break;
-			case "show": Show(output); break;
+			case "show":
+				if (words.Length > 1) foreach (var go in Engine.world.Where(go => go.name == string.Join(" ", words.Skip(1)))) output.WriteLine(go.name + " at " + Format(go.transform.position) + " angles " + Format(go.transform.eulerAngles));
+				else Show(output);
+				break;
 			case "#": break;
 			default: throw new FormatException();
 			}
 		} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) {
-			output.WriteLine("not a command: " + line + " (press NAME, hold NAME, release NAME, axis NAME VALUE, wait N, show)");
+			output.WriteLine("not a command: " + line + " (press NAME, hold NAME, release NAME, axis NAME VALUE, wait N, show, show NAME)");
 		}
 	}
 
@@ -49,6 +52,10 @@ public static class Host {
 		output.WriteLine("  objects: " + Counted(Engine.world.Select(go => go.name)));
 		if (Engine.sounds.Count > 0) output.WriteLine("  sounds: " + Counted(Engine.sounds));
 		Engine.sounds.Clear();
+	}
+
+	static string Format(Vector3 v) {
+		return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", v.x, v.y, v.z);
 	}
 
 	static string Counted(System.Collections.Generic.IEnumerable<string> names) {

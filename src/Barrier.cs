@@ -6,9 +6,10 @@ public class Barrier : MonoBehaviour {
 	public Barrier() {
 		exitTime = 10f;
 	}
-	public virtual void Update() {
-		// Called every frame, so the sound restarts each frame while the barrier lives.
+	public virtual void Start() {
 		audio.PlayOneShot(appearSE);
+	}
+	public virtual void Update() {
 		exitTime -= Time.deltaTime;
 		// The barrier lasts exitTime seconds, 10 by default.
 		if (exitTime < 0) Destroy(gameObject);

@@ -12,6 +12,7 @@ public class CameraSample : UnityEngine.MonoBehaviour {
 	public float smoothLagOut; //カメラの戻り速度（カメラの移動値）
 	
 	public UnityEngine.Vector3 velocity = UnityEngine.Vector3.zero;
+	private float angleVelocity;
 	
 	private bool  selectEnterFirst; //セレクトモードに入れるかどうかのフラグ
 	
@@ -46,13 +47,11 @@ public class CameraSample : UnityEngine.MonoBehaviour {
 	public virtual void ZoomOutCamera ()
 	{
 		UnityEngine.Vector3 wantedPosition = new UnityEngine.Vector3();
-		// Position and angle share velocity.x as SmoothDamp state, so each call disturbs the
-		// other's smoothing.
 		wantedPosition.x = UnityEngine.Mathf.SmoothDamp(cameraTransform.position.x, startPos.x, ref velocity.x, smoothLagOut);
 		wantedPosition.y = UnityEngine.Mathf.SmoothDamp(cameraTransform.position.y, startPos.y, ref velocity.y, smoothLagOut);
 		wantedPosition.z = UnityEngine.Mathf.SmoothDamp(cameraTransform.position.z, startPos.z, ref velocity.z, smoothLagOut);
 		
-		var x = UnityEngine.Mathf.SmoothDamp(cameraTransform.eulerAngles.x, startAngleX, ref velocity.x, smoothLagOut);
+		var x = UnityEngine.Mathf.SmoothDamp(cameraTransform.eulerAngles.x, startAngleX, ref angleVelocity, smoothLagOut);
 		var eulerAngles = transform.eulerAngles;
 		eulerAngles.x = x;
 		transform.eulerAngles = eulerAngles;

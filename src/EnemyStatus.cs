@@ -10,9 +10,8 @@ public class EnemyStatus : MonoBehaviour {
 	public virtual void Start() {
 	}
 	public virtual void Update() {
-		// Plays every frame, not only when the enemy is destroyed.
-		audio.PlayOneShot(destroySE);
 		if (enemyHP <= 0) {
+			audio.PlayOneShot(destroySE);
 			GameController controller = (GameObject.Find("GameController").GetComponent(typeof(GameController)) as GameController);
 			// Score is granted once, since the object is destroyed in the same frame.
 			controller.GetScore(scorePoint);

@@ -156,11 +156,10 @@ public class StageSelect : UnityEngine.MonoBehaviour {
 		
 		//セレクターパーティクル
 		if(!particleFlag) {
-			// particleTrans is adjusted but the effect spawns at the unadjusted position.
 			var particleTrans = selectObjTrsfrm.position;
 			particleTrans.y -= 0.5f;
 			particleTrans.z -= 0.5f;
-			Instantiate(selectParticle, selectObjTrsfrm.position, selectParticle.transform.rotation);
+			Instantiate(selectParticle, particleTrans, selectParticle.transform.rotation);
 			particleFlag = true;
 		}
 	}

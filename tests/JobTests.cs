@@ -26,7 +26,7 @@ public class JobTests {
 		Play.Boot("press Start", "wait 70", "axis LeftControler 1", "wait 1", "axis LeftControler 0", "wait 1");
 		var select = Play.Get<StageSelect>("StageSelecter");
 		Assert.Equal(1, select.selectNum);
-		Assert.Equal(1, Play.Count("SelectParticle(Clone)"));
+		Assert.Equal(new Vector3(-4, -0.5f, -0.5f), GameObject.Find("SelectParticle(Clone)").transform.position);
 		Play.Do("press Enter", "wait 20");
 		Assert.True(Play.Get<CameraSample>("Main Camera").GetSelectMode());
 		Play.Do("press Enter", "wait 40");

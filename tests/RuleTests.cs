@@ -75,8 +75,11 @@ public class RuleTests {
 		Play.Do("axis LeftControler -1", "wait 1", "axis LeftControler 0", "wait 1", "axis LeftControler -1", "wait 1", "axis LeftControler 0", "wait 1");
 		Assert.Equal(8, select.selectNum);
 		Assert.Equal(0, Play.Count("StageIcon1") + Play.Count("StageIcon3") + Play.Count("StageIcon10"));
-		Play.Do("press Enter", "wait 5", "press Cancel", "wait 40");
+		Play.Do("press Enter", "wait 60", "press Cancel", "wait 180");
 		Assert.False(Play.Get<CameraSample>("Main Camera").GetSelectMode());
+		var camera = GameObject.Find("Main Camera").transform;
+		Assert.Equal(0, camera.position.x, 0.01f);
+		Assert.Equal(40, camera.eulerAngles.x, 0.01f);
 		Assert.Equal("SceneSelect", Engine.sceneName);
 		Play.Do("press Cancel", "wait 40");
 		Assert.Equal("Title", Engine.sceneName);
@@ -91,6 +94,7 @@ public class RuleTests {
 		for (int i = 0; i < 6; i++) Play.Do("press L1", "wait 1");
 		Assert.Equal("BARR: 0", Play.Label("BARR"));
 		Assert.Equal(5, Play.Count("Barrier(Clone)"));
+		Assert.Equal(5, Engine.sounds.Count(s => s == "Barrier.appearSE"));
 		Play.Do("press L2", "press L2", "wait 1");
 		var gun = GameObject.Find("Gun_Normal(Clone)");
 		Assert.Equal(1, Engine.world.Count(go => go.name.StartsWith("Gun_")));
@@ -112,6 +116,7 @@ public class RuleTests {
 		Assert.Equal(-2, status.enemyHP);
 		Play.Do("wait 1");
 		Assert.Equal("SCORE: 500", Play.Label("SCORE"));
+		Assert.Equal(1, Engine.sounds.Count(s => s == "EnemyStatus.destroySE"));
 		Play.Do("wait 300");
 		var second = GameObject.Find("Enemy(Clone)").Put(14.5f, 14, 3);
 		int goods = Play.Number("GOODS");
