@@ -34,7 +34,7 @@ public static class Host {
 			case "axis": Input.SetAxis(words[1], float.Parse(words[2], CultureInfo.InvariantCulture)); break;
 			case "wait": for (int i = int.Parse(words[1]); i > 0; i--) Engine.Frame(); break;
 			case "show":
-				if (words.Length > 1) foreach (var go in Engine.world.Where(go => go.name == string.Join(" ", words.Skip(1)))) output.WriteLine(go.name + " at " + Format(go.transform.position) + " angles " + Format(go.transform.eulerAngles));
+				if (words.Length > 1) ShowWhere(string.Join(" ", words.Skip(1)), output);
 				else Show(output);
 				break;
 			case "#": break;
@@ -54,8 +54,9 @@ public static class Host {
 		Engine.sounds.Clear();
 	}
 
-	static string Format(Vector3 v) {
-		return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", v.x, v.y, v.z);
+	/// <summary>Where each live object of that name stands, and its angles.</summary>
+	static void ShowWhere(string name, TextWriter output) {
+		foreach (var go in Engine.world.Where(go => go.name == name)) output.WriteLine(name + " at " + go.transform.position.ToString("F2") + " angles " + go.transform.eulerAngles.ToString("F2"));
 	}
 
 	static string Counted(System.Collections.Generic.IEnumerable<string> names) {

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine, not the engine: the value types and maths that the game's
 // scripts call.
 using System;
+using System.Globalization;
 
 namespace UnityEngine {
 	public struct Vector3 {
@@ -14,7 +15,8 @@ namespace UnityEngine {
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-		public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
+		public override string ToString() { return ToString("F1"); }
+		public string ToString(string format) { return "(" + x.ToString(format, CultureInfo.InvariantCulture) + ", " + y.ToString(format, CultureInfo.InvariantCulture) + ", " + z.ToString(format, CultureInfo.InvariantCulture) + ")"; }
 	}
 
 	/// <summary>Rotations; Euler angles turn about z, then x, then y, in degrees.</summary>

@@ -76,10 +76,10 @@ public class RuleTests {
 		Assert.Equal(8, select.selectNum);
 		Assert.Equal(0, Play.Count("StageIcon1") + Play.Count("StageIcon3") + Play.Count("StageIcon10"));
 		Play.Do("press Enter", "wait 60", "press Cancel", "wait 180");
-		Assert.False(Play.Get<CameraSample>("Main Camera").GetSelectMode());
-		var camera = GameObject.Find("Main Camera").transform;
-		Assert.Equal(0, camera.position.x, 0.01f);
-		Assert.Equal(40, camera.eulerAngles.x, 0.01f);
+		var camera = Play.Get<CameraSample>("Main Camera");
+		Assert.False(camera.GetSelectMode());
+		Assert.Equal(0, camera.transform.position.x, 0.01f);
+		Assert.Equal(40, camera.transform.eulerAngles.x, 0.01f);
 		Assert.Equal("SceneSelect", Engine.sceneName);
 		Play.Do("press Cancel", "wait 40");
 		Assert.Equal("Title", Engine.sceneName);
