@@ -24,8 +24,8 @@ public class Block_1 : MonoBehaviour {
 		if ((colliderInterval <= 0) && (other.gameObject.tag == "Ball")) {
 			(other.gameObject).SendMessage("GoodsGet", blockScore_1);
 			(gameobj.gameObject).SendMessage("BlockBroken", 1);
-			// Only the first object found with the Block tag gets the cooldown, not every block.
-			GameObject objA = GameObject.FindWithTag("Block");
+			// Every object with the Block tag gets the cooldown.
+			foreach (GameObject objA in GameObject.FindGameObjectsWithTag("Block"))
 			(objA.gameObject).SendMessage("Interval");
 			Destroy(gameObject);
 		}

@@ -22,7 +22,7 @@ public class Block_2 : MonoBehaviour {
 		if ((colliderInterval <= 0) && (other.gameObject.tag == "Ball")) {
 			(other.gameObject).SendMessage("GoodsGet", blockScore_1);
 			(gameobj.gameObject).SendMessage("BlockBroken", 2);
-			GameObject objA = GameObject.FindWithTag("Block");
+			foreach (GameObject objA in GameObject.FindGameObjectsWithTag("Block"))
 			(objA.gameObject).SendMessage("Interval");
 			// The falling piece spawns before this block is destroyed, at its last position.
 			Instantiate(fallblock, transform.position, transform.rotation);

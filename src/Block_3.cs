@@ -32,7 +32,7 @@ public class Block_3 : MonoBehaviour {
 			if (life == 0) {
 				(other.gameObject).SendMessage("GoodsGet", blockScore_1);
 				(gameobj.gameObject).SendMessage("BlockBroken", 3);
-				GameObject objA = GameObject.FindWithTag("Block");
+				foreach (GameObject objA in GameObject.FindGameObjectsWithTag("Block"))
 				(objA.gameObject).SendMessage("Interval");
 				Destroy(gameObject);
 			}

@@ -38,6 +38,7 @@ public class BulletGenerator_Invisible : MonoBehaviour {//基本と同様に容�
 				GameObject bulletObserver  = GameObject.Find("Gun Generator");//バレット制御から現在選択ガン確認
 				// Permission is asked for every frame the button is held; the observer grants it
 				// only if ammo is left and the game has started.
+				firePermission = false;
 				bulletObserver.gameObject.SendMessage ("Confirm",2);
 				
 				if(firePermission == flag){

@@ -35,7 +35,8 @@ public class BulletGenerator_Normal : MonoBehaviour {
 				
 				//ここに生成担当に対し、タイプを伝える処理
 				GameObject bulletObserver  = GameObject.Find("Gun Generator");//バレット制御から現在選択ガン確認
-				// Permission depends only on gameStarted for this type.
+				// Permission depends only on gameStarted for this type, and is asked afresh each frame.
+				firePermission = false;
 				bulletObserver.gameObject.SendMessage ("Confirm",0);
 				
 

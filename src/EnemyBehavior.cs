@@ -77,9 +77,8 @@ public class EnemyBehavior : MonoBehaviour {
 		}
 		// After a bounce, further bounces are ignored until notCollisionTime has passed.
 		if (collisionVectChange == bt) collisionTime += Time.deltaTime;
-		// collisionTime is never reset here, so after the first window it stays over the limit and
-		// the flag clears every frame.
-		if(!(collisionTime <= notCollisionTime)) collisionVectChange = false;
+		// collisionTime is reset with the flag, so each bounce gets its full window.
+		if(!(collisionTime <= notCollisionTime)) { collisionVectChange = false; collisionTime = 0; }
 		{
 			// Clearing z and y velocity keeps movement on the x axis alone.
 			int z = 0;

@@ -19,6 +19,9 @@ public class GunGenerator : MonoBehaviour {
 		// GunType now points to the next gun to make; GunNum must equal the number of prefabs or
 		// the index runs past the end.
 		GunType++;
+		if (GunType == GunNum){
+			GunType = 0;
+		}
 	
 	}
 	

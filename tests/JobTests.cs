@@ -91,6 +91,12 @@ public class JobTests {
 		Assert.Equal("INVI: 48", Play.Label("INVI"));
 		Play.Do("wait 120");
 		Assert.Equal(0, Play.Count("bullet_Normal(Clone)") + Play.Count("bullet_Invisible(Clone)"));
+		// A generator that starts on the last gun wraps to the first at L2.
+		Application.LoadLevel("Stage1");
+		Play.Do("wait 1");
+		Play.Get<GunGenerator>("Gun Generator").GunType = 2;
+		Play.Do("press L2");
+		Assert.Equal(1, Play.Count("Gun_Normal(Clone)"));
 	}
 
 	[Fact]
