@@ -16,7 +16,7 @@ public class RuleTests {
 		Assert.Equal("BLOCK: 5", Play.Label("BLOCK"));
 		Assert.Equal("SCORE: -300", Play.Label("SCORE"));
 		Play.Do("axis LeftControler -1", "wait 24", "axis LeftControler 0", "hold L1", "wait 14", "release L1", "wait 60");
-		Assert.Equal(1, Engine.world.First(go => go.name == "Block_3(Clone)").GetComponent(typeof(Block_3)) is Block_3 b ? b.life : 0);
+		Assert.Equal(1, Play.Get<Block_3>("Block_3(Clone)").life);
 		Assert.Equal("BLOCK: 5", Play.Label("BLOCK"));
 		Play.Do("hold L1", "wait 8", "release L1", "wait 60");
 		Assert.Equal("BLOCK: 4", Play.Label("BLOCK"));
