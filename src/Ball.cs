@@ -103,7 +103,7 @@ public class Ball : UnityEngine.MonoBehaviour {
 		
 		if(life == 0) {
 			GameObject gameController = GameObject.Find("GameController");
-			gameController.gameObject.SendMessage("EndGame");
+			gameController.SendMessage("EndGame");
 			Destroy(gameObject);
 		}
 		
@@ -116,7 +116,7 @@ public class Ball : UnityEngine.MonoBehaviour {
 	public virtual void Cleared ()
 	{
 		GameObject gameController = GameObject.FindWithTag("GameController");
-		gameController.gameObject.SendMessage("GetScore", goods);
+		gameController.SendMessage("GetScore", goods);
 		goods = 0;
 		var num0 = 0;
 		// Clearing x and z velocity before Destroy stops the body for the rest of this frame.
@@ -149,7 +149,7 @@ public class Ball : UnityEngine.MonoBehaviour {
 		hadfired = false;
 		
 		GameObject generator = GameObject.Find("Gun Generator");
-		generator.gameObject.SendMessage("MissAndStop");
+		generator.SendMessage("MissAndStop");
 	}
 	
 	public virtual void GoodsGet (int amount)
@@ -186,15 +186,15 @@ public class Ball : UnityEngine.MonoBehaviour {
 			//お宝を送る
 			GameObject gameController = GameObject.FindWithTag("GameController");
 			// Goods and items are only banked when the ball returns to the board.
-			gameController.gameObject.SendMessage("GetScore", goods);
+			gameController.SendMessage("GetScore", goods);
 			if(goods > 0 || itemNum > 0) audio.PlayOneShot(takeSE);
 			goods = 0;
 			
 			GameObject gun = GameObject.Find("Gun Generator"); 
 			//アイテム獲得
 			for(int i = 0; i < itemNum; i++) {
-				if(itemType[i] == 0) gun.gameObject.SendMessage("SupplyBar", items[i]);
-				if(itemType[i] == 1) gun.gameObject.SendMessage("SupplyInv", items[i]);
+				if(itemType[i] == 0) gun.SendMessage("SupplyBar", items[i]);
+				if(itemType[i] == 1) gun.SendMessage("SupplyInv", items[i]);
 			}
 			itemNum = 0;
 			

@@ -19,10 +19,10 @@ public class BlockFall : MonoBehaviour {
 		transform.position = position;
 	}
 	public virtual void OnTriggerEnter(Collider other) {
-		if ((other.gameObject).tag == "Player") (other.gameObject).SendMessage("Damaged", damage);
+		if (other.gameObject.tag == "Player") other.gameObject.SendMessage("Damaged", damage);
 		// Only a Wall_B contact removes the block; touching the player deals damage but leaves it
 		// falling.
-		if ((other.gameObject).tag == "Wall_B") Destroy(gameObject);
-		if ((other.gameObject).tag == "Bullet") Destroy(other.gameObject);
+		if (other.gameObject.tag == "Wall_B") Destroy(gameObject);
+		if (other.gameObject.tag == "Bullet") Destroy(other.gameObject);
 	}
 }

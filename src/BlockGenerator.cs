@@ -17,7 +17,7 @@ public class BlockGenerator : MonoBehaviour {
 				if ((lineNum[j + 5] == 1) && (columnNum[i + 2] == 1)) {
 					// The absolute value keeps the index in 0..2 when i+j is negative, e.g. (-2 +
 					// -5) % 3 = -1 gives prefab 1.
-					Instantiate(blockPrefab[Mathf.Abs((i + j) % 3)], new Vector3((float)(i * 4), (float) 1, (float)(j * 2)), transform.rotation);
+					Instantiate(blockPrefab[Mathf.Abs((i + j) % 3)], new Vector3(i * 4, 1, j * 2), transform.rotation);
 					blockNum++;
 				}
 			}
@@ -25,6 +25,6 @@ public class BlockGenerator : MonoBehaviour {
 		}
 		// The controller gets the count of blocks actually placed, not the grid size.
 		GameObject gameobj = GameObject.FindWithTag("GameController");
-		(gameobj.gameObject).SendMessage("GeneratedBlock", blockNum);
+		gameobj.SendMessage("GeneratedBlock", blockNum);
 	}
 }

@@ -16,11 +16,11 @@ public class BlockGenerator2 : MonoBehaviour {
 		while (stopGenerating != true) {
 			Instantiate(blockPrefab[i], new Vector3(generatePositionX[i], generatePositionY[i], generatePositionZ[i]), transform.rotation);
 			// Each item spawns 5 units above the block it belongs to, at the same index.
-			Instantiate(itemPrefab[i], new Vector3(generatePositionX[i], (generatePositionY[i] + 5), generatePositionZ[i]), transform.rotation);
+			Instantiate(itemPrefab[i], new Vector3(generatePositionX[i], generatePositionY[i] + 5, generatePositionZ[i]), transform.rotation);
 			i++;
 			if (i == blockNum) stopGenerating = true;
 		}
 		GameObject gameobj = GameObject.FindWithTag("GameController");
-		(gameobj.gameObject).SendMessage("GeneratedBlock", blockNum);
+		gameobj.SendMessage("GeneratedBlock", blockNum);
 	}
 }

@@ -22,17 +22,17 @@ public class Block_1 : MonoBehaviour {
 		GameObject gameobj = GameObject.FindWithTag("GameController");
 		// colliderInterval starts at 0, so the first ball hit counts straight away.
 		if ((colliderInterval <= 0) && (other.gameObject.tag == "Ball")) {
-			(other.gameObject).SendMessage("GoodsGet", blockScore_1);
-			(gameobj.gameObject).SendMessage("BlockBroken", 1);
+			other.gameObject.SendMessage("GoodsGet", blockScore_1);
+			gameobj.SendMessage("BlockBroken", 1);
 			// Every object with the Block tag gets the cooldown.
 			foreach (GameObject objA in GameObject.FindGameObjectsWithTag("Block"))
-			(objA.gameObject).SendMessage("Interval");
+			objA.SendMessage("Interval");
 			Destroy(gameObject);
 		}
 		// A bullet ignores the cooldown and always breaks the block for the penalty score.
-		if ((other.gameObject).tag == "Bullet") {
-			(gameobj.gameObject).SendMessage("BlockBroken", 1);
-			(gameobj.gameObject).SendMessage("GetScore", penaltyPoint);
+		if (other.gameObject.tag == "Bullet") {
+			gameobj.SendMessage("BlockBroken", 1);
+			gameobj.SendMessage("GetScore", penaltyPoint);
 			Destroy(other.gameObject);
 			Destroy(gameObject);
 		}

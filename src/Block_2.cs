@@ -20,18 +20,18 @@ public class Block_2 : MonoBehaviour {
 	public virtual void OnTriggerEnter(Collider other) {
 		GameObject gameobj = GameObject.FindWithTag("GameController");
 		if ((colliderInterval <= 0) && (other.gameObject.tag == "Ball")) {
-			(other.gameObject).SendMessage("GoodsGet", blockScore_1);
-			(gameobj.gameObject).SendMessage("BlockBroken", 2);
+			other.gameObject.SendMessage("GoodsGet", blockScore_1);
+			gameobj.SendMessage("BlockBroken", 2);
 			foreach (GameObject objA in GameObject.FindGameObjectsWithTag("Block"))
-			(objA.gameObject).SendMessage("Interval");
+			objA.SendMessage("Interval");
 			// The falling piece spawns before this block is destroyed, at its last position.
 			Instantiate(fallblock, transform.position, transform.rotation);
 			Destroy(gameObject);
 		}
 		// A bullet hit applies the penalty yet still drops a falling piece.
-		if ((other.gameObject).tag == "Bullet") {
-			(gameobj.gameObject).SendMessage("BlockBroken", 2);
-			(gameobj.gameObject).SendMessage("GetScore", penaltyPoint);
+		if (other.gameObject.tag == "Bullet") {
+			gameobj.SendMessage("BlockBroken", 2);
+			gameobj.SendMessage("GetScore", penaltyPoint);
 			Destroy(other.gameObject);
 			Instantiate(fallblock, transform.position, transform.rotation);
 			Destroy(gameObject);

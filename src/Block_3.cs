@@ -30,20 +30,20 @@ public class Block_3 : MonoBehaviour {
 			// reaches exactly 0.
 			life--;
 			if (life == 0) {
-				(other.gameObject).SendMessage("GoodsGet", blockScore_1);
-				(gameobj.gameObject).SendMessage("BlockBroken", 3);
+				other.gameObject.SendMessage("GoodsGet", blockScore_1);
+				gameobj.SendMessage("BlockBroken", 3);
 				foreach (GameObject objA in GameObject.FindGameObjectsWithTag("Block"))
-				(objA.gameObject).SendMessage("Interval");
+				objA.SendMessage("Interval");
 				Destroy(gameObject);
 			}
 		}
-		if ((other.gameObject).tag == "Bullet") {
+		if (other.gameObject.tag == "Bullet") {
 			// A bullet is always consumed, even when the hit leaves life above 0.
 			life--;
 			Destroy(other.gameObject);
 			if (life == 0) {
-				(gameobj.gameObject).SendMessage("BlockBroken", 3);
-				(gameobj.gameObject).SendMessage("GetScore", penaltyPoint);
+				gameobj.SendMessage("BlockBroken", 3);
+				gameobj.SendMessage("GetScore", penaltyPoint);
 				Destroy(gameObject);
 			}
 		}
@@ -57,7 +57,7 @@ public class Block_3 : MonoBehaviour {
 			// The score goes to the object named Ball, found by name rather than from the
 			// collision.
 			GameObject.Find("Ball").SendMessage("GoodsGet", blockScore_1);
-			(gamecontroller.gameObject).SendMessage("BlockBroken", 3);
+			gamecontroller.SendMessage("BlockBroken", 3);
 			Destroy(gameObject);
 		}
 	}

@@ -7,8 +7,8 @@ public class BossFannel : MonoBehaviour {
 	public virtual void Shoot(float damage) {
 		// Distances are measured from z = -16, so a turret fires only while it is nearer that
 		// plane than the boss center.
-		float absZpos = Mathf.Abs((transform.position.z + 16));
-		float absBossRootZpos = Mathf.Abs((transform.root.position.z + 16));
+		float absZpos = Mathf.Abs(transform.position.z + 16);
+		float absBossRootZpos = Mathf.Abs(transform.root.position.z + 16);
 		if (absZpos < absBossRootZpos) {
 			Vector3 shootPos = transform.position;
 			shootPos.z -= bulletOffset;

@@ -30,15 +30,15 @@ public class BulletGenerator_Barrier : MonoBehaviour {
 				GameObject bulletObserver  = GameObject.Find("Gun Generator");//バレット制御から現在選択ガン確認
 				// Confirm may call Permission right away through SendMessage, so firePermission is
 				// checked after it.
-				bulletObserver.gameObject.SendMessage ("Confirm",1);
+				bulletObserver.SendMessage ("Confirm",1);
 				
 				if(firePermission == flag){
 					//バレット
-					GameObject bullet = (GameObject)Instantiate(bulletPrefab, transform.position, transform.rotation);
+					Instantiate(bulletPrefab, transform.position, transform.rotation);
 					audio.PlayOneShot(fireSE);
 				//バレット生成と残り−１
 					GameObject BulletObserver  = GameObject.Find("Gun Generator");//残バレット数取得
-				BulletObserver.gameObject.SendMessage("ComsumeBar",1);
+				BulletObserver.SendMessage("ComsumeBar",1);
 				
 				
 				

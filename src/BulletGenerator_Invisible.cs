@@ -39,19 +39,19 @@ public class BulletGenerator_Invisible : MonoBehaviour {//基本と同様に容�
 				// Permission is asked for every frame the button is held; the observer grants it
 				// only if ammo is left and the game has started.
 				firePermission = false;
-				bulletObserver.gameObject.SendMessage ("Confirm",2);
+				bulletObserver.SendMessage ("Confirm",2);
 				
 				if(firePermission == flag){
 					// Timer runs only while firing is allowed, so the first shot fires at once
 					// from 0 and later ones every interval.
 					intervalTimer -= Time.deltaTime;
 					if(intervalTimer <= 0){
-						GameObject bullet = (GameObject)Instantiate(bulletPrefab, transform.position, transform.rotation);
+						Instantiate(bulletPrefab, transform.position, transform.rotation);
 						audio.PlayOneShot(fireSE);
 						firePermission = false;
 				//バレット
 						GameObject BulletObserver  = GameObject.Find("Gun Generator");//残バレット数取得
-					BulletObserver.gameObject.SendMessage("ComsumeInv",1);
+					BulletObserver.SendMessage("ComsumeInv",1);
 						intervalTimer = interval;
 					}
 				

@@ -37,7 +37,7 @@ public class BulletGenerator_Normal : MonoBehaviour {
 				GameObject bulletObserver  = GameObject.Find("Gun Generator");//バレット制御から現在選択ガン確認
 				// Permission depends only on gameStarted for this type, and is asked afresh each frame.
 				firePermission = false;
-				bulletObserver.gameObject.SendMessage ("Confirm",0);
+				bulletObserver.SendMessage ("Confirm",0);
 				
 
 				
@@ -48,7 +48,7 @@ public class BulletGenerator_Normal : MonoBehaviour {
 					if(intervalTimer <= 0){
 										
 				audio.PlayOneShot(fireSE);
-				GameObject bullet = (GameObject)Instantiate(bulletPrefab, transform.position, transform.rotation);
+				Instantiate(bulletPrefab, transform.position, transform.rotation);
 				firePermission = false;
 				
 				

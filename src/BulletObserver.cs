@@ -48,7 +48,7 @@ public class BulletObserver : MonoBehaviour {
 		case 0://通常
 			GameObject nGun = GameObject.Find("Gun_Normal(Clone)");//無限に使用可
 			if(gameStarted == targetOn){
-			nGun.gameObject.SendMessage ("Permission",SendMessageOptions.DontRequireReceiver);
+			nGun.SendMessage ("Permission",SendMessageOptions.DontRequireReceiver);
 			}
 		break;
 			
@@ -58,7 +58,7 @@ public class BulletObserver : MonoBehaviour {
 			// Comsume.
 			if(remainBarbll >0){//バレット残ってる
 				if(gameStarted == targetOn){	
-					iGun.gameObject.SendMessage ("Permission",SendMessageOptions.DontRequireReceiver);}
+					iGun.SendMessage ("Permission",SendMessageOptions.DontRequireReceiver);}
 			}
 		break;
 			
@@ -66,7 +66,7 @@ public class BulletObserver : MonoBehaviour {
 			GameObject aGun = GameObject.Find("Gun_Invisible(Clone)");
 			if(remainInvbll >0){//バレット残ってる
 				if(gameStarted == targetOn){	
-					aGun.gameObject.SendMessage ("Permission",SendMessageOptions.DontRequireReceiver);}
+					aGun.SendMessage ("Permission",SendMessageOptions.DontRequireReceiver);}
 			}
 		break;
 			

@@ -5,7 +5,6 @@ public class Bullet_Barrier : MonoBehaviour {
 	public float initialVelocity;
 	public Bullet_Barrier() {}
 	public virtual void Update() {
-		GameObject barrier;
 		{
 			// Pins height to 1 each frame so the bullet stays on the play plane.
 			int y = 1;
@@ -20,7 +19,7 @@ public class Bullet_Barrier : MonoBehaviour {
 		transform.position = movedPosition;
 		// Releasing L1 swaps the bullet for a barrier at its current position.
 		if (Input.GetButtonUp("L1")) {
-			barrier = Instantiate(barrierPrefab, transform.position, transform.rotation) as GameObject;
+			Instantiate(barrierPrefab, transform.position, transform.rotation);
 			Destroy(gameObject);
 		}
 	}

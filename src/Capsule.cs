@@ -9,7 +9,7 @@ public class Capsule : MonoBehaviour {
 	}
 	public virtual void OnTriggerEnter(Collider other) {
 		// Matched by object name, so the floor must be named exactly Floor.
-		if ((other.gameObject).name == "Floor") {
+		if (other.gameObject.name == "Floor") {
 			Instantiate(Enemy, transform.position, transform.rotation);
 			Destroy(gameObject);
 		}

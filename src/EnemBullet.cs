@@ -20,7 +20,7 @@ public class EnemBullet : MonoBehaviour {
 	}
 	public virtual void OnTriggerEnter(Collider other) {
 		// Hitting the player does not destroy the bullet; only a barrier does.
-		if ((other.gameObject).tag == "Player") (other.gameObject).SendMessage("Damaged", damage);
-		else if ((other.gameObject).tag == "Barrier") Destroy(gameObject);
+		if (other.gameObject.tag == "Player") other.gameObject.SendMessage("Damaged", damage);
+		else if (other.gameObject.tag == "Barrier") Destroy(gameObject);
 	}
 }

@@ -118,7 +118,7 @@ public class EnemyBehavior : MonoBehaviour {
 		const bool bt = true;
 		Vector3 vect;
 		// Walls are matched by name and blocks by tag.
-		if(!collisionVectChange) if (((other.gameObject).name == "Wall_L") || ((other.gameObject).name == "Wall_R")) {
+		if(!collisionVectChange) if ((other.gameObject.name == "Wall_L") || (other.gameObject.name == "Wall_R")) {
 		    vect = (other.gameObject.transform.position
 		    - transform.position);
 		    vect.y = 0;
@@ -131,7 +131,7 @@ public class EnemyBehavior : MonoBehaviour {
 		    rigidbody.angularVelocity = enemySpin;
 		    collisionVectChange = bt;
         }
-		else if((other.gameObject).tag == "Block") {
+		else if(other.gameObject.tag == "Block") {
 		    vect = (other.gameObject.transform.position
 		    - transform.position);
 		    vect.y = 0;

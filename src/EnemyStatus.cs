@@ -19,11 +19,11 @@ public class EnemyStatus : MonoBehaviour {
 		}
 	}
 	public virtual void OnTriggerEnter(Collider other) {
-		if ((other.gameObject).tag == "Bullet") {
+		if (other.gameObject.tag == "Bullet") {
 			audio.PlayOneShot(damagedSE);
 			enemyHP--;
 			// Matched by the clone's name, so an invisible bullet deals 5 damage in total.
-			if ((other.gameObject).name == "bullet_Invisible(Clone)") enemyHP -= 4;
+			if (other.gameObject.name == "bullet_Invisible(Clone)") enemyHP -= 4;
 			Destroy(other.gameObject);
 		}
 	}

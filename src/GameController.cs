@@ -59,7 +59,7 @@ public class GameController : MonoBehaviour {
 				GameObject gameMaster  = GameObject.Find("GameMaster");
 				// Only score goes to the total; retrying with Cancel reloads the scene and drops
 				// it.
-				gameMaster.gameObject.SendMessage ("ReportScore", score);
+				gameMaster.SendMessage ("ReportScore", score);
 				
 				
 				Application.LoadLevel ("SceneSelect");
@@ -95,7 +95,7 @@ public class GameController : MonoBehaviour {
 			gamescene = 2;
 			
 			GameObject ball  = GameObject.FindWithTag("Ball");
-			ball.gameObject.SendMessage ("Cleared");
+			ball.SendMessage ("Cleared");
 			
 			
 			// Bonus is (maxTimeScore - seconds) * 100, e.g. 100 - 12.34 gives 8766; past
@@ -104,7 +104,7 @@ public class GameController : MonoBehaviour {
 			
 			//gmにメッセージ送る
 			GameObject gameMaster  = GameObject.Find("GameMaster");
-			gameMaster.gameObject.SendMessage ("ClearOn");
+			gameMaster.SendMessage ("ClearOn");
 			
 			
 			
@@ -127,7 +127,7 @@ public class GameController : MonoBehaviour {
 		
 		//ゲーム終了したら
 		GameObject enemy  = GameObject.FindWithTag("Enemy");
-		Destroy (enemy.gameObject);
+		Destroy (enemy);
 		
 	}
 	

@@ -31,7 +31,7 @@ public class GunGenerator : MonoBehaviour {
 		if (Input.GetButtonDown("L2")){//銃取り回し
 
 			Vector3 gunPosition = gun.transform.position;
-			gun.gameObject.SendMessage("ChangeGun");
+			gun.SendMessage("ChangeGun");
 			
 
 			// New gun takes the old one's position so switching does not move it.

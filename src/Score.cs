@@ -9,7 +9,7 @@ public class Score : MonoBehaviour {
 		
 	// Use this for initialization
 	void Start () {
-		score = ((ScoreTotal)((GameObject)GameObject.Find("GameMaster")).GetComponent(typeof(ScoreTotal))).GetScore();//ゲマスのスコアの変数に数値渡し
+		score = ((ScoreTotal)GameObject.Find("GameMaster").GetComponent(typeof(ScoreTotal))).GetScore();//ゲマスのスコアの変数に数値渡し
 	}
 	
 	// Update is called once per frame

@@ -11,11 +11,11 @@ public class Side : MonoBehaviour {
 	}
 	public virtual void OnTriggerEnter(Collider other) {
 		GameObject gameobj = GameObject.FindWithTag("GameController");
-		if ((other.gameObject).tag == "Ball") {
-			(other.gameObject).SendMessage("GoodsGet", blockScore_1);
-			(gameobj.gameObject).SendMessage("BlockBroken", 1);
+		if (other.gameObject.tag == "Ball") {
+			other.gameObject.SendMessage("GoodsGet", blockScore_1);
+			gameobj.SendMessage("BlockBroken", 1);
 			// Destroying the root removes the whole block, not just this side.
-			Destroy((transform.root).gameObject);
+			Destroy(transform.root.gameObject);
 		}
 	}
 }

@@ -11,10 +11,10 @@ public class Side_ver2 : MonoBehaviour {
 	}
 	public virtual void OnTriggerEnter(Collider other) {
 		GameObject gameobj = GameObject.FindWithTag("GameController");
-		if ((other.gameObject).tag == "Ball") {
-			(other.gameObject).SendMessage("GoodsGet", blockScore_1);
-			(gameobj.gameObject).SendMessage("BlockBroken", 2);
-			((transform.root).gameObject).SendMessage("Delete");
+		if (other.gameObject.tag == "Ball") {
+			other.gameObject.SendMessage("GoodsGet", blockScore_1);
+			gameobj.SendMessage("BlockBroken", 2);
+			transform.root.gameObject.SendMessage("Delete");
 		}
 	}
 }

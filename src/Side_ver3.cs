@@ -4,12 +4,12 @@ public class Side_ver3 : MonoBehaviour {
 	public GameObject gameobj;
 	public Side_ver3() {}
 	public virtual void Start() {
-		gameobj = (transform.root).gameObject;
+		gameobj = transform.root.gameObject;
 	}
 	public virtual void Update() {
 	}
 	public virtual void OnTriggerEnter(Collider other) {
 		// Forwards every ball hit to the root with no cooldown check.
-		if ((other.gameObject).tag == "Ball") ((transform.root).gameObject).SendMessage("BlockEnter");
+		if (other.gameObject.tag == "Ball") transform.root.gameObject.SendMessage("BlockEnter");
 	}
 }
