@@ -39,13 +39,11 @@ public class Ball : UnityEngine.MonoBehaviour {
 		if(!hadfired) {
 			// Before launch the ball rides the board: x follows it and z is pinned at -14.7.
 			GameObject board = GameObject.Find("BoundBoard");
-			var x = board.transform.position.x;
 			position = transform.position;
-			position.x = x;
+			position.x = board.transform.position.x;
 			transform.position = position;
-			var z = -14.7f;
 			position = transform.position;
-			position.z = z;
+			position.z = -14.7f;
 			transform.position = position;
 			
 			if(Input.GetButtonDown("Jump")) {
@@ -58,17 +56,15 @@ public class Ball : UnityEngine.MonoBehaviour {
 		//----------------
 		
 		//床突き抜け防止
-		var y = 1;
 		position = transform.position;
-		position.y = y;
+		position.y = 1;
 		transform.position = position;
 		//-----------
 		
 		//左右回避
 		if(transform.position.x > 15.5f) {
-			var x = 14;
 			position = transform.position;
-			position.x = x;
+			position.x = 14;
 			transform.position = position;
 			
 			var dx = gameObject.rigidbody.velocity.x * -1;
@@ -77,9 +73,8 @@ public class Ball : UnityEngine.MonoBehaviour {
 			gameObject.rigidbody.velocity= velocity;
 		}
 		if(transform.position.x < -15.5f) {
-			var x = -14;
 			position = transform.position;
-			position.x = x;
+			position.x = -14;
 			transform.position = position;
 			
 			var dx = gameObject.rigidbody.velocity.x * -1;
@@ -89,9 +84,8 @@ public class Ball : UnityEngine.MonoBehaviour {
 		}
 		
 		if(transform.position.z > 20.5f) {
-			var z = 19;
 			position = transform.position;
-			position.z = z;
+			position.z = 19;
 			transform.position = position;
 			
 			var dz = gameObject.rigidbody.velocity.z * -1;
@@ -118,14 +112,12 @@ public class Ball : UnityEngine.MonoBehaviour {
 		GameObject gameController = GameObject.FindWithTag("GameController");
 		gameController.SendMessage("GetScore", goods);
 		goods = 0;
-		var num0 = 0;
 		// Clearing x and z velocity before Destroy stops the body for the rest of this frame.
 		var velocity = gameObject.rigidbody.velocity;
-		velocity.z = num0;
+		velocity.z = 0;
 		gameObject.rigidbody.velocity = velocity;
-		var num1 = 0;
 		velocity = gameObject.rigidbody.velocity;
-		velocity.x = num1;
+		velocity.x = 0;
 		gameObject.rigidbody.velocity = velocity;
 		Destroy(gameObject);
 	}
@@ -138,13 +130,11 @@ public class Ball : UnityEngine.MonoBehaviour {
 		life--;
 		goods = 0;
 		itemNum = 0;
-		var num0 = 0;
 		var velocity = gameObject.rigidbody.velocity;
-		velocity.z = num0;
+		velocity.z = 0;
 		gameObject.rigidbody.velocity = velocity;
-		var num1 = 0;
 		velocity = gameObject.rigidbody.velocity;
-		velocity.x = num1;
+		velocity.x = 0;
 		gameObject.rigidbody.velocity = velocity;
 		hadfired = false;
 		

@@ -17,7 +17,6 @@ public class BulletGenerator_Barrier : MonoBehaviour {
 	
 	
 	void Update () {
-		bool flag = true;
 		
 		stopTime -= Time.deltaTime;
 		
@@ -32,13 +31,12 @@ public class BulletGenerator_Barrier : MonoBehaviour {
 				// checked after it.
 				bulletObserver.SendMessage ("Confirm",1);
 				
-				if(firePermission == flag){
+				if(firePermission == true){
 					//バレット
 					Instantiate(bulletPrefab, transform.position, transform.rotation);
 					audio.PlayOneShot(fireSE);
 				//バレット生成と残り−１
-					GameObject BulletObserver  = GameObject.Find("Gun Generator");//残バレット数取得
-				BulletObserver.SendMessage("ComsumeBar",1);
+				bulletObserver.SendMessage("ComsumeBar",1);
 				
 				
 				

@@ -21,7 +21,6 @@ public class BulletGenerator_Invisible : MonoBehaviour {//基本と同様に容�
 	}
 	
 	void Update () {
-		bool flag = true;
 		
 		stopTime -= Time.deltaTime;
 		
@@ -41,7 +40,7 @@ public class BulletGenerator_Invisible : MonoBehaviour {//基本と同様に容�
 				firePermission = false;
 				bulletObserver.SendMessage ("Confirm",2);
 				
-				if(firePermission == flag){
+				if(firePermission == true){
 					// Timer runs only while firing is allowed, so the first shot fires at once
 					// from 0 and later ones every interval.
 					intervalTimer -= Time.deltaTime;
@@ -50,8 +49,7 @@ public class BulletGenerator_Invisible : MonoBehaviour {//基本と同様に容�
 						audio.PlayOneShot(fireSE);
 						firePermission = false;
 				//バレット
-						GameObject BulletObserver  = GameObject.Find("Gun Generator");//残バレット数取得
-					BulletObserver.SendMessage("ComsumeInv",1);
+					bulletObserver.SendMessage("ComsumeInv",1);
 						intervalTimer = interval;
 					}
 				

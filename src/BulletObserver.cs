@@ -39,7 +39,6 @@ public class BulletObserver : MonoBehaviour {
 		
 
 		
-		bool targetOn = true;
 		
 		// Each gun is looked up by its clone name, so only guns created from the prefab with that
 		// name get Permission.
@@ -47,7 +46,7 @@ public class BulletObserver : MonoBehaviour {
 			
 		case 0://通常
 			GameObject nGun = GameObject.Find("Gun_Normal(Clone)");//無限に使用可
-			if(gameStarted == targetOn){
+			if(gameStarted == true){
 			nGun.SendMessage ("Permission",SendMessageOptions.DontRequireReceiver);
 			}
 		break;
@@ -57,7 +56,7 @@ public class BulletObserver : MonoBehaviour {
 			// Ammo above zero is needed; counts can still go negative only through other calls to
 			// Comsume.
 			if(remainBarbll >0){//バレット残ってる
-				if(gameStarted == targetOn){	
+				if(gameStarted == true){	
 					iGun.SendMessage ("Permission",SendMessageOptions.DontRequireReceiver);}
 			}
 		break;
@@ -65,7 +64,7 @@ public class BulletObserver : MonoBehaviour {
 		case 2:
 			GameObject aGun = GameObject.Find("Gun_Invisible(Clone)");
 			if(remainInvbll >0){//バレット残ってる
-				if(gameStarted == targetOn){	
+				if(gameStarted == true){	
 					aGun.SendMessage ("Permission",SendMessageOptions.DontRequireReceiver);}
 			}
 		break;

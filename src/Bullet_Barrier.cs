@@ -7,9 +7,8 @@ public class Bullet_Barrier : MonoBehaviour {
 	public virtual void Update() {
 		{
 			// Pins height to 1 each frame so the bullet stays on the play plane.
-			int y = 1;
 			Vector3 position = transform.position;
-			position.y = y;
+			position.y = 1;
 			transform.position = position;
 		}
 		// Speed is per frame, not per second, so travel depends on frame rate.

@@ -6,9 +6,8 @@ public class Bullet_Normal : MonoBehaviour {
 	public virtual void Update() {
 		{
 			// Height is forced to 1 every frame.
-			int y = 1;
 			Vector3 position = transform.position;
-			position.y = y;
+			position.y = 1;
 			transform.position = position;
 		}
 		// Moves initialVelocity units per frame, so speed follows frame rate.

@@ -19,7 +19,6 @@ public class EnemyBehavior : MonoBehaviour {
 	public virtual void Start() {
 		audio.PlayOneShot(appearSE);
 
-		int startVelocity = this.startVelocity;
 		Vector3 velocity = rigidbody.velocity;
 		velocity.x = startVelocity;
 		rigidbody.velocity = velocity;
@@ -30,28 +29,25 @@ public class EnemyBehavior : MonoBehaviour {
 		collisionVectChange = false;
 	}
 	public virtual void Update() {
-		const bool bt = true;
 		GameObject eBullet;
 		// Kept awake because velocity is rewritten directly every frame.
 		rigidbody.WakeUp();
 		// Past x = ±15 the enemy is set back to ±14 and its x velocity flipped, so it never leaves
 		// the field.
 		if (transform.position.x > 15) {
-			float x = 14;
 			Vector3 position = transform.position;
-			position.x = x;
+			position.x = 14;
 			transform.position = position;
-			float velX = (gameObject.rigidbody.velocity.x) * -1;
+			float velX = gameObject.rigidbody.velocity.x * -1;
 			Vector3 velocity = gameObject.rigidbody.velocity;
 			velocity.x = velX;
 			gameObject.rigidbody.velocity = velocity;
 		}
 		if (transform.position.x < -15) {
-			float x = -14;
 			Vector3 position = transform.position;
-			position.x = x;
+			position.x = -14;
 			transform.position = position;
-			float velX = (gameObject.rigidbody.velocity.x) * -1;
+			float velX = gameObject.rigidbody.velocity.x * -1;
 			Vector3 velocity = gameObject.rigidbody.velocity;
 			velocity.x = velX;
 			gameObject.rigidbody.velocity = velocity;
@@ -76,25 +72,22 @@ public class EnemyBehavior : MonoBehaviour {
             shootTime = 0;
 		}
 		// After a bounce, further bounces are ignored until notCollisionTime has passed.
-		if (collisionVectChange == bt) collisionTime += Time.deltaTime;
+		if (collisionVectChange == true) collisionTime += Time.deltaTime;
 		// collisionTime is reset with the flag, so each bounce gets its full window.
 		if(!(collisionTime <= notCollisionTime)) { collisionVectChange = false; collisionTime = 0; }
 		{
 			// Clearing z and y velocity keeps movement on the x axis alone.
-			int z = 0;
 			Vector3 velocity = rigidbody.velocity;
-			velocity.z = z;
+			velocity.z = 0;
 			rigidbody.velocity = velocity;
 		}
 		{
-			int y = 0;
 			Vector3 velocity = rigidbody.velocity;
-			velocity.y = y;
+			velocity.y = 0;
 			rigidbody.velocity = velocity;
 		}
 	}
 	public virtual void OnCollisionEnter(Collision other) {
-		const bool bt = true;
 		Vector3 vect;
 		if (!collisionVectChange) {
 			if ((other.gameObject.tag == "Enemy")) {
@@ -110,12 +103,11 @@ public class EnemyBehavior : MonoBehaviour {
 				velocity.x = xposnega;
 				rigidbody.velocity = velocity;
 				rigidbody.angularVelocity = enemySpin;
-				collisionVectChange = bt;
+				collisionVectChange = true;
 			}
 		}
 	}
 	public virtual void OnTriggerEnter(Collider other) {
-		const bool bt = true;
 		Vector3 vect;
 		// Walls are matched by name and blocks by tag.
 		if(!collisionVectChange) if ((other.gameObject.name == "Wall_L") || (other.gameObject.name == "Wall_R")) {
@@ -129,7 +121,7 @@ public class EnemyBehavior : MonoBehaviour {
 		    velocity.x = xposnega;
 		    rigidbody.velocity = velocity;
 		    rigidbody.angularVelocity = enemySpin;
-		    collisionVectChange = bt;
+		    collisionVectChange = true;
         }
 		else if(other.gameObject.tag == "Block") {
 		    vect = (other.gameObject.transform.position
@@ -142,7 +134,7 @@ public class EnemyBehavior : MonoBehaviour {
 		    velocity.x = xposnega;
 		    rigidbody.velocity = velocity;
 		    rigidbody.angularVelocity = enemySpin;
-		    collisionVectChange = bt;
+		    collisionVectChange = true;
         }
 	}
 	public virtual void EndGame() {

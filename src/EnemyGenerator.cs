@@ -13,10 +13,9 @@ public class EnemyGenerator : MonoBehaviour {
 	private bool stopGenerating;
 	public EnemyGenerator() {}
 	public virtual void Update() {
-		const bool bt = true;
 		// The timetable starts on the first Jump press; before that no time passes.
 		if (Input.GetButton("Jump")) gameStart = true;
-		if (gameStart == bt) elptime += Time.deltaTime;
+		if (gameStart == true) elptime += Time.deltaTime;
 		// generateTime should be ascending; at most one enemy spawns per frame, so enemies due
 		// together come out a frame apart.
 		if (!stopGenerating && !(generateTime[i] > elptime)) {

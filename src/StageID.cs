@@ -5,30 +5,25 @@ public class StageID : UnityEngine.MonoBehaviour {
 	public virtual void Awake ()
 	{
 		//y座標合わせ
-		var num0 = 0;
 		var position = transform.position;
-		position.y = num0;
+		position.y = 0;
 		transform.position = position;
 		
 		// IDs 0 to 4 sit in a front row at z 0 and IDs 5 and up in a back row at z 7, spaced 4
 		// apart from x -8; ID 6 goes to x -4.
 		if(stageID > 4) {
-			var num1 = -8 + (stageID - 5) * 4;
 			position = transform.position;
-			position.x = num1;
+			position.x = -8 + (stageID - 5) * 4;
 			transform.position = position;
-			var num2 = 7;
 			position = transform.position;
-			position.z = num2;
+			position.z = 7;
 			transform.position = position;
 		} else {
-			var num1 = -8 + stageID * 4;
 			position = transform.position;
-			position.x = num1;
+			position.x = -8 + stageID * 4;
 			transform.position = position;
-			var num2 = 0;
 			position = transform.position;
-			position.z = num2;
+			position.z = 0;
 			transform.position = position;
 		}
 	}

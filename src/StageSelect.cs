@@ -66,17 +66,16 @@ public class StageSelect : UnityEngine.MonoBehaviour {
 	
 	public virtual void Update ()
 	{
-		var flag = true;
 		// Decide and cancel each start a timer, so the sound effect plays out for seTime before
 		// the scene changes.
-		if(decided == flag) decidedTime += UnityEngine.Time.deltaTime;
-		else if(canceled == flag) canceledTime += UnityEngine.Time.deltaTime;
+		if(decided == true) decidedTime += UnityEngine.Time.deltaTime;
+		else if(canceled == true) canceledTime += UnityEngine.Time.deltaTime;
 	
 
 		
 		// Enter first zooms in on a stage; a second Enter while zoomed confirms it. The confirm
 		// check comes first, so one press does not do both steps in the same frame.
-		if(Input.GetButtonDown("Enter") && cameraSample.GetSelectMode() == flag) {
+		if(Input.GetButtonDown("Enter") && cameraSample.GetSelectMode() == true) {
 			audio.Stop();
 			audio.PlayOneShot(decideSE);
 			decided = true;
@@ -98,7 +97,7 @@ public class StageSelect : UnityEngine.MonoBehaviour {
 			canceled = true;
 		}
 		
-		if(Input.GetButtonDown("Cancel") && cameraSample.GetSelectMode() == flag) {
+		if(Input.GetButtonDown("Cancel") && cameraSample.GetSelectMode() == true) {
 			audio.PlayOneShot(leaveSE);
 			cameraSample.OffSelectMode();
 		}
@@ -119,7 +118,7 @@ public class StageSelect : UnityEngine.MonoBehaviour {
 					previousBtnTm = 0; //カメラの移動速度調整用時間を初期化
 					SearchStage();
 					particleFlag = false;
-					if((UnityEngine.GameObject.Find("SelectData").GetComponent(typeof(ClearFlag)) as ClearFlag).GetStageFlag(selectNum) != flag) break;
+					if((UnityEngine.GameObject.Find("SelectData").GetComponent(typeof(ClearFlag)) as ClearFlag).GetStageFlag(selectNum) != true) break;
 				}
 			}
 			// Holding the stick repeats the move once previousBtnTm passes continueBtnTm.
@@ -140,7 +139,7 @@ public class StageSelect : UnityEngine.MonoBehaviour {
 					previousBtnTm = 0; //カメラの移動速度調整用時間を初期化
 					SearchStage();
 					particleFlag = false;
-					if((UnityEngine.GameObject.Find("SelectData").GetComponent(typeof(ClearFlag)) as ClearFlag).GetStageFlag(selectNum) != flag) break;
+					if((UnityEngine.GameObject.Find("SelectData").GetComponent(typeof(ClearFlag)) as ClearFlag).GetStageFlag(selectNum) != true) break;
 				}
 			}
 			//連打式移動用

@@ -33,9 +33,8 @@ public class StartButton : MonoBehaviour {//タイトルシーンのボタン
 	}
 
 	void Update () {
-		bool flag = true;
 		
-		if(started == flag){
+		if(started == true){
 			time -= Time.deltaTime;
 		}
 		
