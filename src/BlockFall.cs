@@ -11,9 +11,9 @@ public class BlockFall : MonoBehaviour {
 	public virtual void Update() {
 		// The fall distance grows each frame with elapsed time, so the block speeds up; after 2 s
 		// it moves 0.2 units per frame.
-		float fallSpeed = transform.position.z;
+		float currentZ = transform.position.z;
 		t += Time.deltaTime;
-		float z = fallSpeed - (t * 0.1f);
+		float z = currentZ - (t * 0.1f);
 		Vector3 position = transform.position;
 		position.z = z;
 		transform.position = position;

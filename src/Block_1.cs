@@ -25,8 +25,8 @@ public class Block_1 : MonoBehaviour {
 			other.gameObject.SendMessage("GoodsGet", blockScore_1);
 			gameobj.SendMessage("BlockBroken", 1);
 			// Every object with the Block tag gets the cooldown.
-			foreach (GameObject objA in GameObject.FindGameObjectsWithTag("Block"))
-			objA.SendMessage("Interval");
+			foreach (GameObject block in GameObject.FindGameObjectsWithTag("Block"))
+			block.SendMessage("Interval");
 			Destroy(gameObject);
 		}
 		// A bullet ignores the cooldown and always breaks the block for the penalty score.

@@ -22,8 +22,8 @@ public class Block_2 : MonoBehaviour {
 		if ((colliderInterval <= 0) && (other.gameObject.tag == "Ball")) {
 			other.gameObject.SendMessage("GoodsGet", blockScore_1);
 			gameobj.SendMessage("BlockBroken", 2);
-			foreach (GameObject objA in GameObject.FindGameObjectsWithTag("Block"))
-			objA.SendMessage("Interval");
+			foreach (GameObject block in GameObject.FindGameObjectsWithTag("Block"))
+			block.SendMessage("Interval");
 			// The falling piece spawns before this block is destroyed, at its last position.
 			Instantiate(fallblock, transform.position, transform.rotation);
 			Destroy(gameObject);

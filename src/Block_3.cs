@@ -32,8 +32,8 @@ public class Block_3 : MonoBehaviour {
 			if (life == 0) {
 				other.gameObject.SendMessage("GoodsGet", blockScore_1);
 				gameobj.SendMessage("BlockBroken", 3);
-				foreach (GameObject objA in GameObject.FindGameObjectsWithTag("Block"))
-				objA.SendMessage("Interval");
+				foreach (GameObject block in GameObject.FindGameObjectsWithTag("Block"))
+				block.SendMessage("Interval");
 				Destroy(gameObject);
 			}
 		}

@@ -98,9 +98,9 @@ public class EnemyBehavior : MonoBehaviour {
 				vect = vect.normalized;
 				// Moves away from the other enemy at full startVelocity speed; x is -1 or +1 once
 				// y and z are zeroed.
-				float xposnega = (-vect.x) * (Mathf.Abs(startVelocity));
+				float awayVelX = -vect.x * Mathf.Abs(startVelocity);
 				Vector3 velocity = rigidbody.velocity;
-				velocity.x = xposnega;
+				velocity.x = awayVelX;
 				rigidbody.velocity = velocity;
 				rigidbody.angularVelocity = enemySpin;
 				collisionVectChange = true;
@@ -116,9 +116,9 @@ public class EnemyBehavior : MonoBehaviour {
 		    vect.y = 0;
 		    vect.z = 0;
 		    vect = vect.normalized;
-			float xposnega = (-vect.x) * (Mathf.Abs(startVelocity));
+			float awayVelX = -vect.x * Mathf.Abs(startVelocity);
 		    Vector3 velocity = rigidbody.velocity;
-		    velocity.x = xposnega;
+		    velocity.x = awayVelX;
 		    rigidbody.velocity = velocity;
 		    rigidbody.angularVelocity = enemySpin;
 		    collisionVectChange = true;
@@ -129,9 +129,9 @@ public class EnemyBehavior : MonoBehaviour {
 		    vect.y = 0;
 		    vect.z = 0;
 		    vect = vect.normalized;
-        	float xposnega = (-vect.x) * (Mathf.Abs(startVelocity));
+        	float awayVelX = -vect.x * Mathf.Abs(startVelocity);
 		    Vector3 velocity = rigidbody.velocity;
-		    velocity.x = xposnega;
+		    velocity.x = awayVelX;
 		    rigidbody.velocity = velocity;
 		    rigidbody.angularVelocity = enemySpin;
 		    collisionVectChange = true;

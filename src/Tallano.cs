@@ -5,7 +5,7 @@ public class Tallano : UnityEngine.MonoBehaviour {
 	private Transform boss;
 	
 	private float y;
-	private float x;
+	private float z;
 
 	// Use this for initialization
 	public virtual void Awake ()
@@ -23,9 +23,9 @@ public class Tallano : UnityEngine.MonoBehaviour {
 		var eulerAngles = transform.eulerAngles;
 		eulerAngles.y = y;
 		transform.eulerAngles = eulerAngles;
-		x = transform.eulerAngles.z+100*Time.deltaTime;
+		z = transform.eulerAngles.z+100*Time.deltaTime;
 		eulerAngles = transform.eulerAngles;
-		eulerAngles.z = x;
+		eulerAngles.z = z;
 		transform.eulerAngles = eulerAngles;
 		
 		transform.position = boss.position;
