@@ -127,7 +127,7 @@ public class GameController : MonoBehaviour {
 		
 		//ゲーム終了したら
 		GameObject enemy  = GameObject.FindWithTag("Enemy");
-		Destroy (enemy);
+		Destroy (enemy.gameObject);
 		
 	}
 	
